@@ -1,0 +1,5 @@
+/// <summary>
+/// The same pulse as ScaleBtnEffect, for the "next" button of each scene.
+/// </summary>
+public class ButtonEffect : ScaleBtnEffect {
+}
