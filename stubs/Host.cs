@@ -42,7 +42,7 @@ public static class Host
 
 	static void Tap(string name)
 	{
-		Engine.Frame(() => GameObject.Find(name).components.OfType<tk2dButton>().FirstOrDefault()?.Tap());
+		Engine.Frame(() => GameObject.Find(name).GetComponent<tk2dButton>()?.Tap());
 	}
 
 	/// <summary>Presses on the object where it has an enabled collider, moves it over several
@@ -64,7 +64,7 @@ public static class Host
 	static void Press(GameObject held, bool hit, Vector3 at, string message)
 	{
 		Input.mousePosition = at;
-		if (hit && !held.destroyed) held.SendMessage(message);
+		if (hit) held.SendMessage(message);
 	}
 
 	/// <summary>One line: world and local position, parent, scale, sprite, alpha and order.</summary>

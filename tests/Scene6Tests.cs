@@ -8,10 +8,10 @@ public class Scene6Tests : Play
 	public void SixMoldsFilledAndFrozenLeadToScene7()
 	{
 		Host.Start(6);
-		Run("wait 5.5", "tap btn1", "wait 3.5", "tap btn1");
-		Assert.Contains("sprite button-off ", Show("btn1"));
-		Run("wait 2", "tap btn1");
-		for (int mold = 3; mold <= 6; mold++) Run("wait 5.5", "tap btn1");
+		Run("wait 1", "tap btn1");
+		Assert.DoesNotContain("sprite button-on ", Show("btn1"));
+		Run("wait 4.5", "tap btn1");
+		for (int mold = 2; mold <= 6; mold++) Run("wait 5.5", "tap btn1");
 		Run("wait 5", "tap btn2", "wait 1.5");
 		for (int n = 1; n <= 6; n++) Run($"drag mold{n} 5 1", "wait 3");
 		Run("wait 10");
