@@ -384,10 +384,10 @@ public class s3_drag : MonoBehaviour
             GameObject.Find("arrw8").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
             gameObject.GetComponent<tk2dSprite>().SortingOrder = sort_ord;
             gameObject.transform.position = pos;
-            // On release the children take the board's own starting order, not an order above it.
+            // On release the children are drawn one above the board's starting order.
             for (int i = 0; i <= 5; i++)
             {
-                gameObject.transform.GetChild(i).GetComponent<tk2dSprite>().SortingOrder = sort_ord;
+                gameObject.transform.GetChild(i).GetComponent<tk2dSprite>().SortingOrder = sort_ord + 1;
             }
         }
         if (transform.tag == "paper")

@@ -192,7 +192,7 @@ public class s4_drag : MonoBehaviour {
 				gameObject.GetComponent <tk2dSprite> ().SortingOrder = sort_ord;
 				gameObject.transform.position = pos;
 				for (int i = 0; i <= 5; i++) {
-					gameObject.transform.GetChild (i).GetComponent<tk2dSprite> ().SortingOrder = sort_ord;
+					gameObject.transform.GetChild (i).GetComponent<tk2dSprite> ().SortingOrder = sort_ord + 1;
 				}
 			} else {
 				gameObject.GetComponent <tk2dSprite> ().SortingOrder = sort_ord;

@@ -22,7 +22,9 @@ public class Scene3Tests : Play
 			Run("wait 2", "drag tool2 -5.5 -1.5", "wait 6");
 			for (int hole = 1; hole <= 6; hole++) Run("drag tool3 -6 -2", "wait 2");
 			Assert.Contains("alpha 1 ", Show("circle6"));
-			Run("drag tool4 -5 -2", "wait 6", "drag cuttingboard 3 -1.5", "wait 4");
+			Run("drag tool4 -5 -2", "wait 6", "drag cuttingboard 8 3");
+			Assert.True(Order("circle1") > Order("cuttingboard"));
+			Run("drag cuttingboard 3 -1.5", "wait 4");
 			Assert.Contains("alpha 0 ", Show("circle6"));
 		}
 		for (int n = 1; n <= 3; n++) Run($"drag paper{n} -6 -2", "wait 0.5", "drag tool2 -5.5 -1.5", "wait 7", "drag paperboard 3 -1.5", "wait 4.5");
