@@ -82,7 +82,7 @@ public class s3_Shape : MonoBehaviour {
 		GameObject.Find ("arrw4").GetComponent<tk2dSprite>().color = new Color(1f,1f,1f,0f);
 		// Three full turns (1080 degrees) in 0.7 s; the button is disabled first so a second tap
 		// cannot start the spin again.
-		iTween.RotateTo(GameObject.Find ("btn"),iTween.Hash("z", 1080f, "time", .7f, "easetype", iTween.EaseType.linear,"oncomplete", "dragTool1","oncompletetarget",this.gameObject));
+		iTween.RotateAdd(GameObject.Find ("btn"),iTween.Hash("z", 1080f, "time", .7f, "easetype", iTween.EaseType.linear,"oncomplete", "dragTool1","oncompletetarget",this.gameObject));
 	}
 
 	void dragTool1()

@@ -1,4 +1,5 @@
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class Scene3Tests : Play
@@ -15,7 +16,10 @@ public class Scene3Tests : Play
 		Run("wait 2");
 		for (int n = 1; n <= 3; n++)
 		{
-			Run($"drag wood{n} -6 -2", "drag tool1 -8 -2", "tap btn", "wait 1");
+			Run($"drag wood{n} -6 -2", "drag tool1 -8 -2", "tap btn", "wait 0.3");
+			// Mid-spin: the button turns three whole turns, not the shortest way to where it stands.
+			Assert.NotEqual(Quaternion.Euler(0, 0, 0), GameObject.Find("btn").transform.localRotation);
+			Run("wait 0.7");
 			Scrape(4);
 			Run("drag tool1 -3.5 -1.8");
 			Assert.Contains("alpha 0 ", Show("wood" + n));
