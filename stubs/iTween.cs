@@ -1,7 +1,7 @@
-// Stand-in for iTween: MoveTo, ScaleTo, RotateTo (the shortest way round) and RotateAdd with x, y,
-// z, islocal, delay, time, loops and oncomplete, plus Stop, Pause and Resume. Every ease type runs
-// linear; a tween that does not loop still ends exactly on its values. Each tween is a script on
-// the tweened object, as in iTween.
+// Stand-in for iTween: MoveTo, ScaleTo, RotateTo and RotateAdd with x, y, z, islocal, delay, time,
+// loops and oncomplete, plus Stop, Pause and Resume. Every ease type runs linear; a tween that does
+// not loop still ends exactly on its values. Each tween is a script on the tweened object, as in
+// iTween.
 using System;
 using System.Collections;
 using System.Linq;
@@ -71,7 +71,6 @@ public class iTween : MonoBehaviour
 			running = true;
 			from = Value;
 			to = new Vector3(Number("x", from.x), Number("y", from.y), Number("z", from.z));
-			if (kind == "rotate") to = new Vector3(from.x + Shortest(to.x - from.x), from.y + Shortest(to.y - from.y), from.z + Shortest(to.z - from.z));
 			if (kind == "rotateadd") to = from + new Vector3(Number("x", 0), Number("y", 0), Number("z", 0));
 		}
 		float done = (elapsed - Number("delay", 0)) / Number("time", 1);
@@ -90,9 +89,6 @@ public class iTween : MonoBehaviour
 		}
 		Value = new Vector3(from.x + (to.x - from.x) * done, from.y + (to.y - from.y) * done, from.z + (to.z - from.z) * done);
 	}
-
-	/// <summary>A turn brought within half a turn, so whole turns come to nothing.</summary>
-	static float Shortest(float angle) => angle - 360 * (float)Math.Round(angle / 360);
 
 	Vector3 Value
 	{

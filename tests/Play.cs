@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using UnityEngine;
 using Xunit;
 
 // The engine stand-in is one world per process, so the tests take turns.
@@ -28,8 +27,6 @@ public abstract class Play : IDisposable
 	}
 
 	protected static string Show(string name) => Host.Show(name);
-
-	protected static int Order(string name) => GameObject.Find(name).GetComponent<tk2dSprite>().SortingOrder;
 
 	protected string[] Printed => printed.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
 }

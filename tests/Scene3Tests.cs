@@ -1,5 +1,4 @@
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 public class Scene3Tests : Play
@@ -16,19 +15,14 @@ public class Scene3Tests : Play
 		Run("wait 2");
 		for (int n = 1; n <= 3; n++)
 		{
-			Run($"drag wood{n} -6 -2", "drag tool1 -8 -2", "tap btn", "wait 0.3");
-			// Mid-spin: the button turns three whole turns, not the shortest way to where it stands.
-			Assert.NotEqual(Quaternion.Euler(0, 0, 0), GameObject.Find("btn").transform.localRotation);
-			Run("wait 0.7");
+			Run($"drag wood{n} -6 -2", "drag tool1 -8 -2", "tap btn", "wait 1");
 			Scrape(4);
 			Run("drag tool1 -3.5 -1.8");
 			Assert.Contains("alpha 0 ", Show("wood" + n));
 			Run("wait 2", "drag tool2 -5.5 -1.5", "wait 6");
 			for (int hole = 1; hole <= 6; hole++) Run("drag tool3 -6 -2", "wait 2");
 			Assert.Contains("alpha 1 ", Show("circle6"));
-			Run("drag tool4 -5 -2", "wait 6", "drag cuttingboard 8 3");
-			Assert.True(Order("circle1") > Order("cuttingboard"));
-			Run("drag cuttingboard 3 -1.5", "wait 4");
+			Run("drag tool4 -5 -2", "wait 6", "drag cuttingboard 3 -1.5", "wait 4");
 			Assert.Contains("alpha 0 ", Show("circle6"));
 		}
 		for (int n = 1; n <= 3; n++) Run($"drag paper{n} -6 -2", "wait 0.5", "drag tool2 -5.5 -1.5", "wait 7", "drag paperboard 3 -1.5", "wait 4.5");

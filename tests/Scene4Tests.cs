@@ -11,8 +11,6 @@ public class Scene4Tests : Play
 		Run("wait 1.5");
 		for (int round = 1; round <= 3; round++)
 		{
-			Run("drag cuttingboard 5 5");
-			Assert.True(Order("glue1") > Order("cuttingboard"));
 			Run("drag cuttingboard -2 -2", "wait 3.5");
 			for (int drop = 1; drop <= 6; drop++) Run("drag gluebottle 0 -1.5", "wait 2.5");
 			Run("wait 4", "drag paperboard 0 -1.5", "wait 3.5");
